@@ -1,0 +1,26 @@
+using UnityEngine;
+using iGUI;
+using iGUI.Extensions;
+
+
+
+public class iGUICode_SplashScreen : MonoBehaviour {
+
+	private static iGUICode_SplashScreen instance;
+	[HideInInspector]
+	public iGUI.iGUIRoot root1;
+
+	// Attach this script to any game object in the scene requiring reference to the root
+	public static iGUICode_SplashScreen getInstance() { 
+		return instance;
+	}
+	
+	/// <summary>
+	/// Each load overwrites the static reference, so getInstance returns the latest splash screen,
+	/// or null before one has woken.
+	/// </summary>
+	void Awake() {
+		// Asssign for static getInstance() reference
+		instance = this;
+	}
+}
