@@ -80,8 +80,8 @@ public class iGUICode_LevelSelectScreen : MonoBehaviour {
 		// Places a smart banner at the top centre.
 		AdMob.createBanner ( AdvertiseManager.Instance.Android_Banner,
 		                    AdvertiseManager.Instance.IOS_Banner,
-		                    AdMobBanner.SMART_BANNER,
-		                    AdMobLocation.TOP_CENTER	);
+		                    AdMobBanner.SmartBanner,
+		                    AdMobLocation.TopCenter	);
 	}
 
 	public void btnPlayerSelectPrev_Click ( iGUIButton	caller )
