@@ -50,7 +50,7 @@ public class iGUICode_PlayerSelectScreen:MonoBehaviour{
 		SoundEffectManager.Instance.StopMusicSound();
 		// The interstitial shows only if already loaded; one requested here may finish after this
 		// check and stay unshown on this visit.
-		AdMob.requestInterstital(AdvertiseManager.Instance.Android_Interstital, AdvertiseManager.Instance.IOS_Banner);
+		AdMob.requestInterstital(AdvertiseManager.Instance.Android_Interstital, AdvertiseManager.Instance.IOS_Interstital);
 		if(AdMob.isInterstitalReady()){
 			AdMob.displayInterstital();
 		}
