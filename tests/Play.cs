@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using iGUI;
 using Xunit;
@@ -20,6 +21,11 @@ static class Play {
 		}
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(folder, "prefs.txt"));
 		Directory.SetCurrentDirectory(folder);
+		// As in a new process: the scripts' static instances and states start empty.
+		foreach (Type type in typeof(GameController).Assembly.GetTypes())
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && (typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) || f.FieldType.IsEnum))
+					f.SetValue(null, f.FieldType.IsEnum ? Activator.CreateInstance(f.FieldType) : null);
 		return Capture(Host.Start);
 	}
 
