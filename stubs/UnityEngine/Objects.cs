@@ -24,7 +24,6 @@ namespace UnityEngine {
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return !IsNull(o); }
-		public override bool Equals(object other) { return other is Object o ? this == o : other == null && IsNull(this); }
 
 		public static void Destroy(Object obj) { if (obj) Engine.pendingDestroys.Add(obj); }
 
