@@ -14,7 +14,7 @@ namespace UnityEngine {
 		/// <summary>A component's name is its GameObject's.</summary>
 		public string name {
 			get { return this is Component c ? c.gameObject.name : m_name; }
-			set { if (this is Component c) c.gameObject.name = value; else m_name = value; }
+			set { m_name = value; }
 		}
 
 		static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
@@ -128,10 +128,7 @@ namespace UnityEngine {
 		public Quaternion rotation = Quaternion.identity;
 		public Transform parent;
 
-		public Vector3 eulerAngles {
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public void Rotate(Vector3 axis, float angle) {
 			rotation = rotation * Quaternion.AngleAxis(angle, axis);
@@ -158,7 +155,7 @@ namespace UnityEngine {
 		public Color color = new Color(1, 1, 1, 1);
 	}
 
-	public enum TransparencySortMode { Default, Perspective, Orthographic }
+	public enum TransparencySortMode { Orthographic }
 
 	public class Camera : Behaviour {
 		public TransparencySortMode transparencySortMode;
