@@ -13,6 +13,10 @@ public static class iGUIModalController {
 	/// once.
 	/// </summary>
 	private static Dictionary<iGUIElement, iGUIElementLocationInfo> modalMap = new Dictionary<iGUIElement, iGUIElementLocationInfo>();
+	/// <summary>
+	/// Maps each element whose overlay is fading out to what it is put back to when the fade ends.
+	/// </summary>
+	private static Dictionary<iGUIElement, iGUIElementLocationInfo> unModalMap = new Dictionary<iGUIElement, iGUIElementLocationInfo>();
 	
 	public static Texture2D white
 	{
@@ -27,11 +31,17 @@ public static class iGUIModalController {
 	}
 	
 	public static void MakeModal(this iGUIElement element){
+		// An element that is already modal keeps its one overlay.
+		if(element.isCurrentlyModal())return;
 		var overlay = new GameObject("Modal mask");
 		var overlayContainer = overlay.AddComponent<iGUIWindow>();
-		// Dictionary.Add throws if the element is already modal, before any overlay setup; the
-		// overlay GameObject has already been created.
 		modalMap.Add(element, new iGUIElementLocationInfo(element, overlayContainer));
+		// An element still fading out of its last overlay is put back where it was before that one.
+		if(unModalMap.ContainsKey(element)){
+			modalMap[element].container=unModalMap[element].container;
+			modalMap[element].positionAndSize=unModalMap[element].positionAndSize;
+			unModalMap.Remove(element);
+		}
 		overlayContainer.style=new GUIStyle();
 		overlayContainer.style.normal.background=white;
 		// The large overflow stretches the one-pixel overlay past any screen edge.
@@ -58,6 +68,7 @@ public static class iGUIModalController {
 			var info = modalMap[element];
 			// The entry is removed at once, so isCurrentlyModal turns false during the fade-out.
 			modalMap.Remove(element);
+			unModalMap[element]=info;
 			info.modalWindow.colorTo(new Color(0,0,0,.5f), new Color(0,0,0,0));
 			element.StartCoroutine(UnModalRoutine(element, info));
 		}
@@ -66,8 +77,12 @@ public static class iGUIModalController {
 		// Waits a quarter of a second in real time, so the fade-out finishes even when
 		// Time.timeScale is 0.
 		for(var timeout = Time.realtimeSinceStartup + .25f;timeout > Time.realtimeSinceStartup;){yield return null;}
-		element.transform.parent = locationInfo.container.transform;
-		element.positionAndSize=locationInfo.positionAndSize;
+		// An element made modal again meanwhile stays in its new overlay.
+		if(unModalMap.ContainsKey(element) && unModalMap[element]==locationInfo){
+			unModalMap.Remove(element);
+			element.transform.parent = locationInfo.container.transform;
+			element.positionAndSize=locationInfo.positionAndSize;
+		}
 		Object.Destroy(locationInfo.modalWindow.gameObject);
 		// Waits one frame after destroying the overlay before refreshing the layout.
 		yield return null;

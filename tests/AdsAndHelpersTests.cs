@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -53,7 +52,7 @@ public class AdsAndHelpersTests {
 		iGUIWindow window = (iGUIWindow)button.container;
 		Assert.True(window.isModal);
 		Assert.Equal(container.root, window.container);
-		Assert.Throws<ArgumentException>(() => button.MakeModal());
+		button.MakeModal();
 		Play.Run("wait 0.3");
 		Assert.Equal(new Color(0, 0, 0, .5f), window.backgroundColor);
 		Time.timeScale = 0;
@@ -65,6 +64,17 @@ public class AdsAndHelpersTests {
 		Assert.Equal(container, button.container);
 		Assert.Equal(new Rect(10, 20, 100, 50), button.positionAndSize);
 		Assert.True(window == null);
+		// Made modal again while the last overlay fades out: it stays in the new one, then goes home.
+		button.MakeModal();
+		button.MakeUnModal();
+		button.MakeModal();
+		window = (iGUIWindow)button.container;
+		Play.Run("wait 0.3");
+		Assert.Equal(window, button.container);
+		button.MakeUnModal();
+		Play.Run("wait 0.3");
+		Assert.Equal(container, button.container);
+		Assert.Equal(new Rect(10, 20, 100, 50), button.positionAndSize);
 	}
 
 	[Fact]
