@@ -39,6 +39,7 @@ public class AdManager : MonoBehaviour {
 		this.topBannerView = new BannerView(Android_Banner, AdSize.SmartBanner, AdPosition.Top);
 		// Fail Event
 		this.topBannerView.AdFailedToLoad += (object sender, AdFailedToLoadEventArgs args) => {
+			this.topBannerView.Destroy();
 			this.topBannerView = new BannerView(Android_Banner, AdSize.SmartBanner, AdPosition.Top);
 			this.topBannerView.LoadAd(new AdRequest.Builder().Build());
 			this.topBannerView.Hide();
@@ -50,6 +51,7 @@ public class AdManager : MonoBehaviour {
 		this.interstitial = new InterstitialAd(Android_Interstital);
 		//Fail Event
 		this.interstitial.AdFailedToLoad += (object sender, AdFailedToLoadEventArgs args) => {
+			this.interstitial.Destroy();
 			CreateAndLoadInterstitialWithoutFailEvent();
 		};
 

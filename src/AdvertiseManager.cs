@@ -37,6 +37,11 @@ public class AdvertiseManager : MonoBehaviour {
 		AdMob.interstitialReceivedAdEvent += eventiYakalayacakOlanFonksiyon;
 	}
 
+	void OnDisable()
+	{
+		AdMob.interstitialReceivedAdEvent -= eventiYakalayacakOlanFonksiyon;
+	}
+
 	/// <summary>
 	/// Runs when an interstitial arrives. It is displayed only while MenuScreen is loaded;
 	/// otherwise it stays unshown.

@@ -135,8 +135,8 @@ public class GameController : MonoBehaviour
                 {
                     iGUICode_MenuScreen.getInstance().wndQuit.setEnabled(true);
                     iGUICode_MenuScreen.getInstance().btnExit.passive = false;
-                    iGUICode_MenuScreen.getInstance().btnPlay.passive = false;
-                    iGUICode_MenuScreen.getInstance().btnOptions.passive = false;
+                    iGUICode_MenuScreen.getInstance().btnPlay.passive = true;
+                    iGUICode_MenuScreen.getInstance().btnOptions.passive = true;
                 }
                 else if (iGUICode_MenuScreen.getInstance().wndQuit.enabled)
                 {

@@ -31,6 +31,7 @@ namespace GoogleMobileAds.Api {
 		public void LoadAd(AdRequest request) { Console.WriteLine("ad: Google banner " + adUnitId + " loaded at " + position); }
 		public void Hide() { Console.WriteLine("ad: Google banner at " + position + " hidden"); }
 		public void Show() { Console.WriteLine("ad: Google banner at " + position + " shown"); }
+		public void Destroy() { Console.WriteLine("ad: Google banner at " + position + " destroyed"); }
 	}
 
 	public class InterstitialAd {
