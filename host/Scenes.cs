@@ -11,7 +11,7 @@ using iGUI;
 public static class Scenes {
 
 	public static void Register() {
-		for (int i = 1; i <= 5; i++) {
+		for (int i = 1; i <= Globals.carCount; i++) {
 			GameObject car = new GameObject("car" + i);
 			car.tag = "Player";
 			car.AddComponent<Collider>();
